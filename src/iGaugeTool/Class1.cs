@@ -1,0 +1,14 @@
+namespace iGaugeTool
+{
+    /// <summary>
+    /// Empty placeholder type with no members or behaviour.
+    /// </summary>
+    public class Class1
+    {
+		public Class1()
+		{
+			
+		}
+    
+    }
+}
