@@ -1,5 +1,4 @@
 using LiveCharts;
-using LiveCharts.Configurations;
 using System.Windows.Media;
 using System.Drawing;
 

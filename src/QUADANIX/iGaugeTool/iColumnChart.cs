@@ -222,9 +222,8 @@ namespace QUADANIX.iGaugeTool
                               {
                                   if (DataToolItem.Tag == new DataTool(driver, point.TagName).Tag)
                                   {
-                                      // The column is chosen by indexTag, which Deserialization
-                                      // sets to the entry position minus one; for the first entry
-                                      // that is -1.
+                                      // The column is chosen by indexTag, the entry's place
+                                      // among the kept entries.
                                       var iView = Series[item.indexTag];
                                       iView.Values = new ChartValues<double> {Convert.ToDouble(DataToolItem.Value) };
                                   }
@@ -243,7 +242,7 @@ namespace QUADANIX.iGaugeTool
 		
     /// <summary>
     /// Parses Collection as entries split by '|', each "tag&amp;alias&amp;colour&amp;marker";
-    /// entries without exactly four parts are skipped but still use up an index.
+    /// entries without exactly four parts are skipped and use up no index.
     /// </summary>
     private List<infoData> Deserialization()
 	{
@@ -268,14 +267,14 @@ namespace QUADANIX.iGaugeTool
 				// _tagName only grows, so each driver completion adds the names again.
 				_tagName.Add(Det[0]);
 
-				// Example: "A&a&Red&x|B&b&Blue&x" gives indexTag -1 for A and 0 for B.
+				// Example: "A&a&Red&x|B&b&Blue&x" gives indexTag 0 for A and 1 for B.
 				chartPoints.Add(new infoData()
 				{
 					TagName = Det[0],
 					Alias = Det[1],
 
 					Color = System.Drawing.Color.FromName(Det[2]),
-					indexTag = i - 1
+					indexTag = chartPoints.Count
 
 				});
 			}

@@ -209,8 +209,8 @@ namespace QUADANIX.iGaugeTool
 													point.AllLabel.RemoveAt(0);
 												}
 
-                                                // The line is found by indexTag, which is the entry
-                                                // position minus one, so the first entry maps to -1.
+                                                // The line is found by indexTag, the entry's place
+                                                // among the kept entries.
                                                 this.Series[point.indexTag].Values = point.AllValue;
                                                 // The X labels come from whichever point runs last
                                                 // in the loop, so all lines share one label list.
@@ -234,7 +234,7 @@ namespace QUADANIX.iGaugeTool
 
 	/// <summary>
 	/// Same format as the column chart: "tag&amp;alias&amp;colour&amp;marker" entries split by '|';
-	/// malformed entries are skipped but still use up an index.
+	/// malformed entries are skipped and use up no index.
 	/// </summary>
 	private List<infoDataLineChart> Deserialization()
 	{
@@ -261,7 +261,7 @@ namespace QUADANIX.iGaugeTool
 					TagName = Det[0],
 					Alias = Det[1],
 					FillColor = System.Drawing.Color.FromName(Det[2]),
-					indexTag = i - 1,
+					indexTag = chartPoints.Count,
 					TypeLegend = Det[3]
 
 				});

@@ -1,7 +1,6 @@
 using QUADANIX.ToolExtensions.Data;
 using QUADANIX.ToolExtensions.ExtensionMethods;
 using LiveCharts;
-using LiveCharts.Defaults;
 using LiveCharts.Wpf;
 using System;
 using System.Collections.Generic;
@@ -273,9 +272,8 @@ namespace QUADANIX.iGaugeTool
                                     itemII.AllLabel.RemoveAt(0);
                                 }
                                 // Series is indexed by indexTag, so this relies on series order
-                                // matching entry order with the offset of one. A failed parse
-                                // earlier leaves fewer series, and the index then points elsewhere
-                                // or out of range.
+                                // matching entry order. A failed parse earlier leaves fewer
+                                // series, and the index then points elsewhere or out of range.
                                 Series[itemII.indexTag].Values = itemII.AllValue;
                                 // The X labels are overwritten by each parsed item in turn, so the
                                 // last parsed item's labels win.
@@ -316,7 +314,7 @@ namespace QUADANIX.iGaugeTool
                     TagName = attributes[0],
                     Alias = attributes[1],
                     FillColor = Color.FromName(attributes[2]),
-                    indexTag = loop - 1,
+                    indexTag = chartPoints.Count,
                     TypeLegend = attributes[3]
 
                 });

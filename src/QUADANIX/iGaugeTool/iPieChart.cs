@@ -185,9 +185,7 @@ namespace QUADANIX.iGaugeTool
                             {
                                 if (double.TryParse(dataTool.Value, out ExacValue))
                                 {
-                                    // indexTag is the entry position minus one, so the first entry
-                                    // maps to -1 and later ones to the slice before their own,
-                                    // unless earlier entries were skipped.
+                                    // indexTag is the entry's place among the kept entries.
                                     var cellCopy = this.Series[itemII.indexTag];
                                     // The whole value collection is replaced, not appended, so
                                     // each slice always holds a single value.
@@ -227,7 +225,7 @@ namespace QUADANIX.iGaugeTool
                     TagName = attributes[0],
                     Alias = attributes[1],
                     FillColor = Color.FromName(attributes[2]),
-                    indexTag = loop - 1,
+                    indexTag = chartPoints.Count,
 
                 });
             }

@@ -178,9 +178,9 @@ namespace QUADANIX.iGaugeTool
             catch { }
         }
         /// <summary>
-        /// Parses Collection into chart points. Entries without exactly four fields are skipped but
-        /// still advance i, so indexTag is the entry's position in the raw string minus one. For
-        /// example "A&amp;a&amp;Red&amp;x|B&amp;b&amp;Blue&amp;x" gives indexTag -1 and 0.
+        /// Parses Collection into chart points. Entries without exactly four fields are skipped, and
+        /// indexTag counts the entries kept before this one. For example
+        /// "A&amp;a&amp;Red&amp;x|B&amp;b&amp;Blue&amp;x" gives indexTag 0 and 1.
         /// </summary>
         private List<infoDataRowchart> Deserialization()
         {
@@ -202,7 +202,7 @@ namespace QUADANIX.iGaugeTool
                     TagName = points[0],
                     Alias = points[1],
                     Color = Color.FromName(points[2]),
-                    indexTag = i - 1
+                    indexTag = infoPoints.Count
 
 
                 });

@@ -215,8 +215,8 @@ namespace QUADANIX.iGaugeTool
 
         }
         /// <summary>
-        /// Same format as the plain row chart. Skipped entries still advance i, so indexTag is the
-        /// raw position minus one. For example "A&amp;a&amp;Red&amp;x" alone gives indexTag -1.
+        /// Same format as the plain row chart. Skipped entries use up no index, so indexTag counts
+        /// the entries kept before. For example "A&amp;a&amp;Red&amp;x" alone gives indexTag 0.
         /// </summary>
         private List<infoDataRowStackedChart> Deserialization()
         {
@@ -238,7 +238,7 @@ namespace QUADANIX.iGaugeTool
                     TagName = points[0],
                     Alias = points[1],
                     FillColor = Color.FromName(points[2]),
-                    indexTag = i -1
+                    indexTag = infoPoints.Count
                     
 
                 });
