@@ -13,7 +13,7 @@ namespace LiveCharts.WinForms
         public List<Axis> AxisX { get; } = new List<Axis>();
         public List<Axis> AxisY { get; } = new List<Axis>();
         public LegendLocation LegendLocation { get; set; }
-        public DefaultTooltip DataTooltip { get; set; } = new DefaultTooltip();
+        public DefaultTooltip DataTooltip { get; set; }
     }
 
     public class PieChart : UserControl

@@ -50,7 +50,7 @@ namespace LiveCharts.Wpf
         public Brush Foreground { get; set; }
         public AxisPosition Position { get; set; }
         public bool IsMerged { get; set; }
-        public SectionsCollection Sections { get; set; } = new SectionsCollection();
+        public SectionsCollection Sections { get; set; }
     }
 
     public class AxisSection

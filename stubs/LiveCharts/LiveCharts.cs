@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace LiveCharts
 {
-    public enum LegendLocation { None, Bottom, Right }
+    public enum LegendLocation { Bottom, Right }
 
     public enum AxisPosition { LeftBottom, RightTop }
 
