@@ -93,6 +93,8 @@ namespace QUADANIX.Chart
                     // The swatch starts 110 px right of the item's left edge, leaving room for the
                     // name.
                     g.FillRectangle(boxFill, colorRect.X + 110, colorRect.Y + 5, colorRect.Width - 10, colorRect.Height - 10);
+                    drawFont.Dispose();
+                    boxFill.Dispose();
                 }
             }
             catch { }

@@ -201,7 +201,9 @@ namespace QUADANIX.iGaugeTool
 					DataTool dtTmp = new DataTool(driver, item.TagName);
                     // Columns are added in Collection order, one per valid entry, so Series index
                     // n matches the n-th kept entry.
-                    Series.Add(new ColumnSeries() { Title = item.Alias, Values = new ChartValues<double> { Convert.ToDouble(dtTmp.Value) }, Fill = brush });
+                    // A value that does not parse gives a column at 0 until the tag changes.
+                    double.TryParse(dtTmp.Value, out double value);
+                    Series.Add(new ColumnSeries() { Title = item.Alias, Values = new ChartValues<double> { value }, Fill = brush });
 
                 }
 
@@ -225,7 +227,9 @@ namespace QUADANIX.iGaugeTool
                                       // The column is chosen by indexTag, the entry's place
                                       // among the kept entries.
                                       var iView = Series[item.indexTag];
-                                      iView.Values = new ChartValues<double> {Convert.ToDouble(DataToolItem.Value) };
+                                      // A value that does not parse leaves the column as it is.
+                                      if (double.TryParse(DataToolItem.Value, out double value))
+                                          iView.Values = new ChartValues<double> {value };
                                   }
                              }
 

@@ -243,7 +243,9 @@ namespace QUADANIX.iGaugeTool
         {  
             this.SynchronizedInvokeAction(() =>
             {
-                this.Value = Convert.ToDouble(tag.Value);
+                // A value that does not parse leaves the needle where it is.
+                if (double.TryParse(tag.Value, out double value))
+                    this.Value = value;
             });
         }
 

@@ -151,8 +151,7 @@ namespace QUADANIX.iGaugeTool
 
 								
 											// A tag whose value does not parse gets no line at
-											// all, which shifts the Series indexes of the lines
-											// after it.
+											// all; indexSeries keeps the place of each line added.
 											if (double.TryParse(dtTmp.Value, out ExacValue))
 											{
 												(item.AllValue).Add(ExacValue);
@@ -169,6 +168,7 @@ namespace QUADANIX.iGaugeTool
 													item.AllLabel.RemoveAt(0);
 												}
 
+												item.indexSeries = Series.Count;
 												Series.Add(new LineSeries()
 												{
 													Title = item.Alias,
@@ -209,9 +209,10 @@ namespace QUADANIX.iGaugeTool
 													point.AllLabel.RemoveAt(0);
 												}
 
-                                                // The line is found by indexTag, the entry's place
-                                                // among the kept entries.
-                                                this.Series[point.indexTag].Values = point.AllValue;
+                                                // The line is found by indexSeries; an entry without
+                                                // a line has none to update.
+                                                if (point.indexSeries >= 0)
+                                                    this.Series[point.indexSeries].Values = point.AllValue;
                                                 // The X labels come from whichever point runs last
                                                 // in the loop, so all lines share one label list.
                                                 this.AxisX[0].Labels = point.AllLabel.ToArray();
@@ -302,6 +303,7 @@ namespace QUADANIX.iGaugeTool
 		public string Alias;
         public System.Windows.Media.Brush brush;
 		public int indexTag;
+		public int indexSeries = -1;
 		public string TypeLegend;
         public LiveCharts.ChartValues<double> AllValue = new LiveCharts.ChartValues<double>();
 

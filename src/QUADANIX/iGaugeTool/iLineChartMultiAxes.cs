@@ -214,8 +214,7 @@ namespace QUADANIX.iGaugeTool
                         }
 
                         // A series is added only when the tag value parses as a double, yet a Y
-                        // axis is added for every item, so series positions and axis positions can
-                        // differ.
+                        // axis is added for every item, so the series' place is kept in indexSeries.
                         if (double.TryParse(dataTool.Value, out double value))
                         {
                             item.AllValue.Add(value);
@@ -225,6 +224,7 @@ namespace QUADANIX.iGaugeTool
                                 item.AllValue.RemoveAt(0);
                                 item.AllLabel.RemoveAt(0);
                             }
+                            item.indexSeries = Series.Count;
                             Series.Add(new LiveCharts.Wpf.LineSeries
                             {
                                 Title = item.Alias,
@@ -271,10 +271,9 @@ namespace QUADANIX.iGaugeTool
 
                                     itemII.AllLabel.RemoveAt(0);
                                 }
-                                // Series is indexed by indexTag, so this relies on series order
-                                // matching entry order. A failed parse earlier leaves fewer
-                                // series, and the index then points elsewhere or out of range.
-                                Series[itemII.indexTag].Values = itemII.AllValue;
+                                // An entry whose first value did not parse has no series.
+                                if (itemII.indexSeries >= 0)
+                                    Series[itemII.indexSeries].Values = itemII.AllValue;
                                 // The X labels are overwritten by each parsed item in turn, so the
                                 // last parsed item's labels win.
                                 AxisX[0].Labels = itemII.AllLabel.ToArray();
@@ -345,6 +344,7 @@ namespace QUADANIX.iGaugeTool
         public Color FillColor { get; set; }
         public System.Windows.Media.Brush brush;
         public int indexTag;
+        public int indexSeries = -1;
         public string TypeLegend;
         public ChartValues<double> AllValue = new ChartValues<double>();
         public List<string> AllLabel = new List<string>();

@@ -149,10 +149,11 @@ namespace QUADANIX.iGaugeTool
 
                         DataTool dataTool = new DataTool(driver, item.TagName);
 
-                        // Tags whose current value does not parse produce no slice, which shifts
-                        // the position of later slices.
+                        // Tags whose current value does not parse produce no slice; indexSeries
+                        // keeps the place of each slice added.
                         if (double.TryParse(dataTool.Value, out double value))
                         {
+                            item.indexSeries = Series.Count;
                             Series.Add(new PieSeries()
                             {
                                 Title = item.Alias,
@@ -183,10 +184,10 @@ namespace QUADANIX.iGaugeTool
                             // updated.
                             if (dataTool.Tag == dataToolII.Tag)
                             {
-                                if (double.TryParse(dataTool.Value, out ExacValue))
+                                if (itemII.indexSeries >= 0 && double.TryParse(dataTool.Value, out ExacValue))
                                 {
-                                    // indexTag is the entry's place among the kept entries.
-                                    var cellCopy = this.Series[itemII.indexTag];
+                                    // indexSeries is the slice's place, -1 when it has none.
+                                    var cellCopy = this.Series[itemII.indexSeries];
                                     // The whole value collection is replaced, not appended, so
                                     // each slice always holds a single value.
                                     cellCopy.Values = new ChartValues<double> { ExacValue };
@@ -251,5 +252,6 @@ namespace QUADANIX.iGaugeTool
         public Color FillColor { get; set; }
         public System.Windows.Media.Brush brush;
         public int indexTag;
+        public int indexSeries = -1;
     }
 }

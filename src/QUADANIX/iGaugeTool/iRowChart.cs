@@ -132,10 +132,12 @@ namespace QUADANIX.iGaugeTool
                         System.Windows.Media.Brush brushs = new System.Windows.Media.SolidColorBrush(
                             System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
                         DataTool tag = new DataTool(driver, chartPoint.TagName);
+                        // A value that does not parse gives a bar at 0 until the tag changes.
+                        double.TryParse(tag.Value, out double value);
                         Series.Add(new RowSeries
                         {
                             Title = chartPoint.Alias,
-                            Values = new ChartValues<double> { Convert.ToDouble(tag.Value) },
+                            Values = new ChartValues<double> { value },
                             Fill = brushs
                         });
                
@@ -166,7 +168,9 @@ namespace QUADANIX.iGaugeTool
                                 // The series is chosen by indexTag of the outer entry whose tag
                                 // raised the event, not by the inner point.
                                 var SrsRowValue = Series[item.indexTag];
-                                IChartValues ivch = new ChartValues<double> { Convert.ToDouble(TagType.Value) };
+                                // A value that does not parse leaves the bar as it is.
+                                if (!double.TryParse(TagType.Value, out double value)) continue;
+                                IChartValues ivch = new ChartValues<double> { value };
                                 SrsRowValue.Values = ivch;
                             }
                         }

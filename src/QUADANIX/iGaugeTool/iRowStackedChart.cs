@@ -136,8 +136,8 @@ namespace QUADANIX.iGaugeTool
             System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
                         DataTool tag = new DataTool(driver, chartPoint.TagName);
 
-                        // A tag whose value does not parse as a double gets no series at all,
-                        // which moves every later series one place forward.
+                        // A tag whose value does not parse as a double gets no series at all;
+                        // indexSeries keeps the place of each series added.
                         if (double.TryParse(tag.Value, out InitialValue))
                         {
                             // Values and labels are added and removed together, so both lists
@@ -151,6 +151,7 @@ namespace QUADANIX.iGaugeTool
                                 chartPoint.AllValue.RemoveAt(0);
                                 chartPoint.AllLabel.RemoveAt(0);
                             }
+                            chartPoint.indexSeries = Series.Count;
                             // The series shares the AllValue instance, so later edits to AllValue
                             // are the same collection the series holds.
                             Series.Add(new StackedRowSeries
@@ -181,7 +182,7 @@ namespace QUADANIX.iGaugeTool
                             var TagType1 = new DataTool(driver, point.TagName);
                   
 
-                            // The series is picked by indexTag. The Y-axis labels are replaced
+                            // The series is picked by indexSeries. The Y-axis labels are replaced
                             // with each point's labels in turn, so the last parsed point's times
                             // are shown.
                             if(double.TryParse(TagType1.Value, out ExacValue))
@@ -196,7 +197,8 @@ namespace QUADANIX.iGaugeTool
                                 }
                              
                                             //row series values
-                                Series[point.indexTag].Values = point.AllValue;
+                                if (point.indexSeries >= 0)
+                                    Series[point.indexSeries].Values = point.AllValue;
                                     //Axis Value
                                     AxisY[0].Labels = point.AllLabel.ToArray();
                             }
@@ -284,6 +286,7 @@ namespace QUADANIX.iGaugeTool
         public string Alias;
         public System.Windows.Media.Brush brush ;
        public int indexTag ;
+        public int indexSeries = -1;
         public Color FillColor { get; set; }
 
  
