@@ -195,7 +195,7 @@ namespace QUADANIX.iGaugeTool
 
 					// Color.FromName returns a colour with all channels zero for an unknown name,
 					// so a misspelled colour gives a transparent column.
-					System.Drawing.Color colortmp = (System.Drawing.Color)item.Color;
+					System.Drawing.Color colortmp = item.Color;
 
 					System.Windows.Media.Brush brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(colortmp.A, colortmp.R, colortmp.G, colortmp.B));
 					DataTool dtTmp = new DataTool(driver, item.TagName);

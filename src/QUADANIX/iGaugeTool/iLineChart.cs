@@ -124,7 +124,7 @@ namespace QUADANIX.iGaugeTool
 
                         foreach (var item in chartPoints)
                {
-									System.Drawing.Color colortmp = (System.Drawing.Color)item.FillColor;
+									System.Drawing.Color colortmp = item.FillColor;
 
 									System.Windows.Media.Brush brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(colortmp.A, colortmp.R, colortmp.G, colortmp.B));
 									DataTool dtTmp = new DataTool(driver, item.TagName);
