@@ -18,7 +18,6 @@ namespace QUADANIX.iGaugeTool
     /// </summary>
     public class iColumnChart : LiveCharts.WinForms.CartesianChart
     {
-        ITag tag;
         iDriver driver;
         List<string> _tagName = new List<string>();
         private System.ComponentModel.IContainer components = null;
@@ -210,7 +209,6 @@ namespace QUADANIX.iGaugeTool
 				LegendLocation = LiveCharts.LegendLocation.Bottom;
 			});
 
-				int temp = 0;
 				foreach (var item in chartPoints)
                                   {
 
@@ -234,7 +232,6 @@ namespace QUADANIX.iGaugeTool
                              }
 
                        });
-					temp++;
 				}
 				
 			}

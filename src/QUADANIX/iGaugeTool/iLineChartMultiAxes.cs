@@ -135,8 +135,6 @@ namespace QUADANIX.iGaugeTool
         /// </summary>
         private void Driver_ConstructionCompleted()
         {
-            bool checkXAxis = true;
-            var GetMaxAxisX = 0;
             try
             {
                 LicenseManagement.Instance.Start();
@@ -258,13 +256,11 @@ namespace QUADANIX.iGaugeTool
                         {
                             DataTool dataToolII = new DataTool(driver, itemII.TagName);
 
-                            // ExacValue and checkXAxis are captured variables shared by every
-                            // handler closure.
+                            // ExacValue is a captured variable shared by every handler closure.
                             if (double.TryParse(dataToolII.Value, out ExacValue))
                             {
                                 itemII.AllValue.Add(ExacValue);
                                 itemII.AllLabel.Add(DateTime.Now.ToString("dd MM yyyy hh:mm:ss"));
-                                checkXAxis = false;
                                 if (itemII.AllValue.Count > SampleQuantity)
                                 {
                                     itemII.AllValue.RemoveAt(0);
@@ -284,8 +280,6 @@ namespace QUADANIX.iGaugeTool
             }
             catch
             {
-                checkXAxis = true;
-                GetMaxAxisX = 0;
             }
         }
         //Extract raw chart data & return List of data chart information

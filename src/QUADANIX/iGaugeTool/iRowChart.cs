@@ -146,7 +146,6 @@ namespace QUADANIX.iGaugeTool
                 });
 
 
-                int Index = 0;
                 foreach (var item in chartPoints)
                 {
                     var TagType = new DataTool(driver, item.TagName);
@@ -170,13 +169,11 @@ namespace QUADANIX.iGaugeTool
                                 var SrsRowValue = Series[item.indexTag];
                                 // A value that does not parse leaves the bar as it is.
                                 if (!double.TryParse(TagType.Value, out double value)) continue;
-                                IChartValues ivch = new ChartValues<double> { value };
-                                SrsRowValue.Values = ivch;
+                                SrsRowValue.Values = new ChartValues<double> { value };
                             }
                         }
 
                     });
-                    Index++;
                 }
             }
             catch { }

@@ -120,7 +120,6 @@ namespace QUADANIX.iGaugeTool
                 this.SynchronizedInvokeAction(() =>
                 {
                     double InitialValue;
-                    System.Windows.Media.Geometry geometry = LiveCharts.Wpf.DefaultGeometries.Circle;
                     System.Windows.Media.Brush brushsColorAxis = new System.Windows.Media.SolidColorBrush(
        System.Windows.Media.Color.FromArgb(ColorAxisXY.A, ColorAxisXY.R, ColorAxisXY.G, ColorAxisXY.B));
                     AxisX.Clear();
@@ -165,7 +164,6 @@ namespace QUADANIX.iGaugeTool
                     }
                     LegendLocation = LegendLocation.Right;
                 });
-                string datetime = "";
                 foreach (var item in chartPoints)
                 {
 
@@ -188,7 +186,6 @@ namespace QUADANIX.iGaugeTool
                             if(double.TryParse(TagType1.Value, out ExacValue))
                             {
                                 point.AllValue.Add(ExacValue);
-                                datetime = (DateTime.Now.ToString("dd MM yyyy hh:mm:ss"));
                                 point.AllLabel.Add(DateTime.Now.ToString    ("dd MM yyyy hh:mm:ss"));
                                 if (point.AllValue.Count > 4)
                                 {
