@@ -15,7 +15,7 @@ namespace QUADANIX.Chart
         {
             InitializeComponent();
             // Load parses DataSerialization, so it must be set before the form is first shown.
-            Load += FrmBarChartSettings_Load;
+            Load += FrmLeanChartSettings_Load;
             lstvBarChart.SelectedIndexChanged += LstvBarChart_SelectedIndexChanged;
             btnAddUpdate.Click += BtnAddUpdate_Click;
             btnRemove.Click += BtnRemove_Click;
@@ -43,7 +43,7 @@ namespace QUADANIX.Chart
         }
 
        
-        private void FrmBarChartSettings_Load(object sender, EventArgs e)
+        private void FrmLeanChartSettings_Load(object sender, EventArgs e)
         {
             cbxFillColor.DrawItem += Color_DrawItem;
             // Items are the names of Color's public static properties. DrawItem turns each name
