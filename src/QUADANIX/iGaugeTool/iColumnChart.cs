@@ -194,14 +194,14 @@ namespace QUADANIX.iGaugeTool
 
 					// Color.FromName returns a colour with all channels zero for an unknown name,
 					// so a misspelled colour gives a transparent column.
-					System.Drawing.Color colortmp = item.Color;
+					System.Drawing.Color color = item.Color;
 
-					System.Windows.Media.Brush brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(colortmp.A, colortmp.R, colortmp.G, colortmp.B));
-					DataTool dtTmp = new DataTool(driver, item.TagName);
+					System.Windows.Media.Brush brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
+					DataTool dataTool = new DataTool(driver, item.TagName);
                     // Columns are added in Collection order, one per valid entry, so Series index
                     // n matches the n-th kept entry.
                     // A value that does not parse gives a column at 0 until the tag changes.
-                    double.TryParse(dtTmp.Value, out double value);
+                    double.TryParse(dataTool.Value, out double value);
                     Series.Add(new ColumnSeries() { Title = item.Alias, Values = new ChartValues<double> { value }, Fill = brush });
 
                 }
@@ -224,10 +224,10 @@ namespace QUADANIX.iGaugeTool
                                   {
                                       // The column is chosen by indexTag, the entry's place
                                       // among the kept entries.
-                                      var iView = Series[item.indexTag];
+                                      var series = Series[item.indexTag];
                                       // A value that does not parse leaves the column as it is.
                                       if (double.TryParse(DataToolItem.Value, out double value))
-                                          iView.Values = new ChartValues<double> {value };
+                                          series.Values = new ChartValues<double> {value };
                                   }
                              }
 
@@ -247,8 +247,8 @@ namespace QUADANIX.iGaugeTool
     /// </summary>
     private List<infoData> Deserialization()
 	{
-			string[] CollectionTemplate = Collection.Split('|');
-			int len = CollectionTemplate.Length;
+			string[] entries = Collection.Split('|');
+			int len = entries.Length;
 			// Split always returns at least one element, so this branch is never taken; an empty
 			// string is filtered out by the caller.
 			if (len == 0)
@@ -258,23 +258,23 @@ namespace QUADANIX.iGaugeTool
 			for (int i = 0; i < len; i++)
 			{
 
-				string[] Det = CollectionTemplate[i].Split('&');
+				string[] fields = entries[i].Split('&');
 
-				if (Det.Length != 4)
+				if (fields.Length != 4)
 				{
 					continue;
 				}
 
 				// _tagName only grows, so each driver completion adds the names again.
-				_tagName.Add(Det[0]);
+				_tagName.Add(fields[0]);
 
 				// Example: "A&a&Red&x|B&b&Blue&x" gives indexTag 0 for A and 1 for B.
 				chartPoints.Add(new infoData()
 				{
-					TagName = Det[0],
-					Alias = Det[1],
+					TagName = fields[0],
+					Alias = fields[1],
 
-					Color = System.Drawing.Color.FromName(Det[2]),
+					Color = System.Drawing.Color.FromName(fields[2]),
 					indexTag = chartPoints.Count
 
 				});

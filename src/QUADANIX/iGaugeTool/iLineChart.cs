@@ -110,7 +110,7 @@ namespace QUADANIX.iGaugeTool
                 this.SynchronizedInvokeAction(() =>
            {
                // Circle is the default marker when TypeLegend matches none of the names below.
-               Geometry SquareGeometry = LiveCharts.Wpf.DefaultGeometries.Circle;
+               Geometry pointGeometry = LiveCharts.Wpf.DefaultGeometries.Circle;
 					   System.Windows.Media.Brush foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(ColorAxisXY.A, ColorAxisXY.R, ColorAxisXY.G, ColorAxisXY.B));
                this.AxisX.Clear();
                this.AxisY.Clear();
@@ -124,35 +124,35 @@ namespace QUADANIX.iGaugeTool
 
                         foreach (var item in chartPoints)
                {
-									System.Drawing.Color colortmp = item.FillColor;
+									System.Drawing.Color color = item.FillColor;
 
-									System.Windows.Media.Brush brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(colortmp.A, colortmp.R, colortmp.G, colortmp.B));
-									DataTool dtTmp = new DataTool(driver, item.TagName);
+									System.Windows.Media.Brush brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
+									DataTool dataTool = new DataTool(driver, item.TagName);
 
 									switch (item.TypeLegend)
 									{
 
 										case "Square":
-											SquareGeometry = LiveCharts.Wpf.DefaultGeometries.Square;
+											pointGeometry = LiveCharts.Wpf.DefaultGeometries.Square;
 											break;
 										case "Diamond":
-											SquareGeometry = LiveCharts.Wpf.DefaultGeometries.Diamond;
+											pointGeometry = LiveCharts.Wpf.DefaultGeometries.Diamond;
 											break;
 										case "Triangle":
-											SquareGeometry = LiveCharts.Wpf.DefaultGeometries.Triangle;
+											pointGeometry = LiveCharts.Wpf.DefaultGeometries.Triangle;
 											break;
 										case "Circle":
-											SquareGeometry = LiveCharts.Wpf.DefaultGeometries.Circle;
+											pointGeometry = LiveCharts.Wpf.DefaultGeometries.Circle;
 											break;
 										case "None":
-											SquareGeometry = LiveCharts.Wpf.DefaultGeometries.None;
+											pointGeometry = LiveCharts.Wpf.DefaultGeometries.None;
 											break;
 									}
 
 								
 											// A tag whose value does not parse gets no line at
 											// all; indexSeries keeps the place of each line added.
-											if (double.TryParse(dtTmp.Value, out ExacValue))
+											if (double.TryParse(dataTool.Value, out ExacValue))
 											{
 												(item.AllValue).Add(ExacValue);
 												// Labels use a 12-hour clock with no AM/PM marker,
@@ -174,7 +174,7 @@ namespace QUADANIX.iGaugeTool
 													Title = item.Alias,
 													Values = item.AllValue,
 													Stroke = brush,
-													PointGeometry = SquareGeometry,
+													PointGeometry = pointGeometry,
 													PointGeometrySize = 10
 												});
 											}
@@ -239,31 +239,31 @@ namespace QUADANIX.iGaugeTool
 	/// </summary>
 	private List<infoDataLineChart> Deserialization()
 	{
-			string[] CollectionTemplate = Collection.Split('|');
-			int len = CollectionTemplate.Length;
+			string[] entries = Collection.Split('|');
+			int len = entries.Length;
 			if (len == 0)
 				return null;
 
 			List<infoDataLineChart> chartPoints = new List<infoDataLineChart>();
 			for (int i = 0; i < len; i++)
 			{
-				string[] Det = CollectionTemplate[i].Split('&');
+				string[] fields = entries[i].Split('&');
 
-				if (Det.Length != 4)
+				if (fields.Length != 4)
 				{
 					continue;
 				}
 
 
-				_tagName.Add(Det[0]);
+				_tagName.Add(fields[0]);
 
 				chartPoints.Add(new infoDataLineChart()
 				{
-					TagName = Det[0],
-					Alias = Det[1],
-					FillColor = System.Drawing.Color.FromName(Det[2]),
+					TagName = fields[0],
+					Alias = fields[1],
+					FillColor = System.Drawing.Color.FromName(fields[2]),
 					indexTag = chartPoints.Count,
-					TypeLegend = Det[3]
+					TypeLegend = fields[3]
 
 				});
 

@@ -151,9 +151,9 @@ namespace QUADANIX.iGaugeTool
 
                 this.SynchronizedInvokeAction(() =>
                 {
-                    // getShape carries over between items, so an unrecognised TypeLegend reuses
-                    // the previous item's shape, or Circle for the first item.
-                    Geometry getShape = LiveCharts.Wpf.DefaultGeometries.Circle;
+                    // pointGeometry carries over between items, so an unrecognised TypeLegend
+                    // reuses the previous item's shape, or Circle for the first item.
+                    Geometry pointGeometry = LiveCharts.Wpf.DefaultGeometries.Circle;
                     Brush brush = new SolidColorBrush(System.Windows.Media.Color.FromArgb(this.ColorAxisXY.A, this.ColorAxisXY.R, this.ColorAxisXY.G, this.ColorAxisXY.B));
                     //Remove visual series and axiss
                     AxisX.Clear();
@@ -173,19 +173,19 @@ namespace QUADANIX.iGaugeTool
                         switch (item.TypeLegend)
                         {
                             case "Square":
-                                getShape = LiveCharts.Wpf.DefaultGeometries.Square;
+                                pointGeometry = LiveCharts.Wpf.DefaultGeometries.Square;
                                 break;
                             case "Diamond":
-                                getShape = LiveCharts.Wpf.DefaultGeometries.Diamond;
+                                pointGeometry = LiveCharts.Wpf.DefaultGeometries.Diamond;
                                 break;
                             case "Triangle":
-                                getShape = LiveCharts.Wpf.DefaultGeometries.Triangle;
+                                pointGeometry = LiveCharts.Wpf.DefaultGeometries.Triangle;
                                 break;
                             case "Circle":
-                                getShape = LiveCharts.Wpf.DefaultGeometries.Circle;
+                                pointGeometry = LiveCharts.Wpf.DefaultGeometries.Circle;
                                 break;
                             case "None":
-                                getShape = LiveCharts.Wpf.DefaultGeometries.None;
+                                pointGeometry = LiveCharts.Wpf.DefaultGeometries.None;
                                 break;
                         }
                         // Only the first Y axis stays on the default side; every later axis goes
@@ -228,7 +228,7 @@ namespace QUADANIX.iGaugeTool
                                 Title = item.Alias,
                                 Values = item.AllValue,
                                 Stroke = brushConvert,
-                                PointGeometry = getShape,
+                                PointGeometry = pointGeometry,
                                 PointGeometrySize = 10,
                                 ScalesYAt = item.indexTag,
                             });

@@ -187,10 +187,10 @@ namespace QUADANIX.iGaugeTool
                                 if (itemII.indexSeries >= 0 && double.TryParse(dataTool.Value, out ExacValue))
                                 {
                                     // indexSeries is the slice's place, -1 when it has none.
-                                    var cellCopy = this.Series[itemII.indexSeries];
+                                    var slice = this.Series[itemII.indexSeries];
                                     // The whole value collection is replaced, not appended, so
                                     // each slice always holds a single value.
-                                    cellCopy.Values = new ChartValues<double> { ExacValue };
+                                    slice.Values = new ChartValues<double> { ExacValue };
                                 }
                             }
                         }

@@ -116,29 +116,29 @@ namespace QUADANIX.iGaugeTool
                 // thread.
                 this.SynchronizedInvokeAction(() =>
                 {
-                    System.Windows.Media.Brush brushsColorAxisY = new System.Windows.Media.SolidColorBrush(
+                    System.Windows.Media.Brush axisBrush = new System.Windows.Media.SolidColorBrush(
        System.Windows.Media.Color.FromArgb(ColorAxisXY.A, ColorAxisXY.R, ColorAxisXY.G, ColorAxisXY.B));
                     // Clearing first drops the sample series, so series positions follow the order
                     // of chartPoints.
                     Series.Clear();
                     AxisX.Clear();
                     AxisY.Clear();
-                    AxisY.Add(new Axis { Title = "     ", Foreground = brushsColorAxisY });
-                    AxisX.Add(new Axis { Title = "Value", Foreground = brushsColorAxisY });
+                    AxisY.Add(new Axis { Title = "     ", Foreground = axisBrush });
+                    AxisX.Add(new Axis { Title = "Value", Foreground = axisBrush });
 
                     foreach (var chartPoint in chartPoints)
                     {
                         Color color = chartPoint.Color;
-                        System.Windows.Media.Brush brushs = new System.Windows.Media.SolidColorBrush(
+                        System.Windows.Media.Brush brush = new System.Windows.Media.SolidColorBrush(
                             System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
-                        DataTool tag = new DataTool(driver, chartPoint.TagName);
+                        DataTool dataTool = new DataTool(driver, chartPoint.TagName);
                         // A value that does not parse gives a bar at 0 until the tag changes.
-                        double.TryParse(tag.Value, out double value);
+                        double.TryParse(dataTool.Value, out double value);
                         Series.Add(new RowSeries
                         {
                             Title = chartPoint.Alias,
                             Values = new ChartValues<double> { value },
-                            Fill = brushs
+                            Fill = brush
                         });
                
                     }
@@ -148,28 +148,28 @@ namespace QUADANIX.iGaugeTool
 
                 foreach (var item in chartPoints)
                 {
-                    var TagType = new DataTool(driver, item.TagName);
+                    var dataTool = new DataTool(driver, item.TagName);
                     // A name that is not a tag stops subscription for it and every later entry.
                     // Earlier entries stay subscribed.
-                    if (!TagType.IsTag) return;
+                    if (!dataTool.IsTag) return;
                     // The handler marshals to the UI thread and replaces the bar's values with a
                     // new one-element collection holding the latest reading.
-                    TagType.Tag.TagValueChanged += (sender, e) => this.SynchronizedInvokeAction(() =>
+                    dataTool.Tag.TagValueChanged += (sender, e) => this.SynchronizedInvokeAction(() =>
                     {
 
 
                         foreach (var point in chartPoints)
                         {
-                            var TagType1 = new DataTool(driver, point.TagName);
-                            if (TagType.Tag == TagType1.Tag)
+                            var pointDataTool = new DataTool(driver, point.TagName);
+                            if (dataTool.Tag == pointDataTool.Tag)
                             {
 
                                 // The series is chosen by indexTag of the outer entry whose tag
                                 // raised the event, not by the inner point.
-                                var SrsRowValue = Series[item.indexTag];
+                                var series = Series[item.indexTag];
                                 // A value that does not parse leaves the bar as it is.
-                                if (!double.TryParse(TagType.Value, out double value)) continue;
-                                SrsRowValue.Values = new ChartValues<double> { value };
+                                if (!double.TryParse(dataTool.Value, out double value)) continue;
+                                series.Values = new ChartValues<double> { value };
                             }
                         }
 
@@ -194,15 +194,15 @@ namespace QUADANIX.iGaugeTool
             int i = 0;
             while (i < numbersOfItems)
             {
-                string[] points = strItems[i].Split('&');
-                if (points.Length != 4) { i++; continue; }
+                string[] fields = strItems[i].Split('&');
+                if (fields.Length != 4) { i++; continue; }
                 // Names accumulate across calls, because the list is never cleared.
-                _tagName.Add(points[0]);
+                _tagName.Add(fields[0]);
                 infoPoints.Add(new infoDataRowchart()
                 {
-                    TagName = points[0],
-                    Alias = points[1],
-                    Color = Color.FromName(points[2]),
+                    TagName = fields[0],
+                    Alias = fields[1],
+                    Color = Color.FromName(fields[2]),
                     indexTag = infoPoints.Count
 
 

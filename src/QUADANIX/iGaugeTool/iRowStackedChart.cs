@@ -120,24 +120,24 @@ namespace QUADANIX.iGaugeTool
                 this.SynchronizedInvokeAction(() =>
                 {
                     double InitialValue;
-                    System.Windows.Media.Brush brushsColorAxis = new System.Windows.Media.SolidColorBrush(
+                    System.Windows.Media.Brush axisBrush = new System.Windows.Media.SolidColorBrush(
        System.Windows.Media.Color.FromArgb(ColorAxisXY.A, ColorAxisXY.R, ColorAxisXY.G, ColorAxisXY.B));
                     AxisX.Clear();
                     AxisY.Clear();
                     Series.Clear();
-                    AxisY.Add(new Axis { Title = "Time", Foreground= brushsColorAxis});
-                    AxisX.Add(new Axis { Title = "Value", Foreground = brushsColorAxis });
+                    AxisY.Add(new Axis { Title = "Time", Foreground= axisBrush});
+                    AxisX.Add(new Axis { Title = "Value", Foreground = axisBrush });
 
                     foreach (var chartPoint in chartPoints)
                     {
                     Color color = chartPoint.FillColor  ;
-                        System.Windows.Media.Brush brushs = new System.Windows.Media.SolidColorBrush(
+                        System.Windows.Media.Brush brush = new System.Windows.Media.SolidColorBrush(
             System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B));
-                        DataTool tag = new DataTool(driver, chartPoint.TagName);
+                        DataTool dataTool = new DataTool(driver, chartPoint.TagName);
 
                         // A tag whose value does not parse as a double gets no series at all;
                         // indexSeries keeps the place of each series added.
-                        if (double.TryParse(tag.Value, out InitialValue))
+                        if (double.TryParse(dataTool.Value, out InitialValue))
                         {
                             // Values and labels are added and removed together, so both lists
                             // always have the same length.
@@ -157,7 +157,7 @@ namespace QUADANIX.iGaugeTool
                             {
                                 Title = chartPoint.Alias,
                                 Values = chartPoint.AllValue,
-                                Fill = brushs,
+                                Fill = brush,
                                 DataLabels = true
                             });
                         }
@@ -167,23 +167,23 @@ namespace QUADANIX.iGaugeTool
                 foreach (var item in chartPoints)
                 {
 
-                    var TagType = new DataTool(driver, item.TagName);
-                    if (!TagType.IsTag) return;
+                    var dataTool = new DataTool(driver, item.TagName);
+                    if (!dataTool.IsTag) return;
                     // Any one tag changing re-reads every configured tag and appends a reading to
                     // each. This happens once per subscribed tag, so simultaneous changes add
                     // several readings.
-                    TagType.Tag.TagValueChanged += (sender, e) => this.SynchronizedInvokeAction(() => {
+                    dataTool.Tag.TagValueChanged += (sender, e) => this.SynchronizedInvokeAction(() => {
                         foreach (var point in chartPoints)
                         {
                           
                             
-                            var TagType1 = new DataTool(driver, point.TagName);
+                            var pointDataTool = new DataTool(driver, point.TagName);
                   
 
                             // The series is picked by indexSeries. The Y-axis labels are replaced
                             // with each point's labels in turn, so the last parsed point's times
                             // are shown.
-                            if(double.TryParse(TagType1.Value, out ExacValue))
+                            if(double.TryParse(pointDataTool.Value, out ExacValue))
                             {
                                 point.AllValue.Add(ExacValue);
                                 point.AllLabel.Add(DateTime.Now.ToString    ("dd MM yyyy hh:mm:ss"));
@@ -228,15 +228,15 @@ namespace QUADANIX.iGaugeTool
             int i = 0;
             while (i < numbersOfItems)
             {
-                string[] points = strItems[i].Split('&');
-                if (points.Length != 4) { i++; continue; }
+                string[] fields = strItems[i].Split('&');
+                if (fields.Length != 4) { i++; continue; }
                 // Names accumulate across calls, because the list is never cleared.
-                _tagName.Add(points[0]);
+                _tagName.Add(fields[0]);
                 infoPoints.Add(new infoDataRowStackedChart()
                 {
-                    TagName = points[0],
-                    Alias = points[1],
-                    FillColor = Color.FromName(points[2]),
+                    TagName = fields[0],
+                    Alias = fields[1],
+                    FillColor = Color.FromName(fields[2]),
                     indexTag = infoPoints.Count
                     
 
