@@ -162,7 +162,7 @@ namespace QUADANIX.iGaugeTool
 
 
                 //axis
-                System.Windows.Media.Brush Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(ColorAxisXY.A, ColorAxisXY.R, ColorAxisXY.G, ColorAxisXY.B));
+                System.Windows.Media.Brush foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(ColorAxisXY.A, ColorAxisXY.R, ColorAxisXY.G, ColorAxisXY.B));
 
                 AxisY.Add(new Axis
                 {
@@ -182,10 +182,10 @@ namespace QUADANIX.iGaugeTool
                     }
                 },
                     Title = "Value",
-                    Foreground = Foreground
+                    Foreground = foreground
                 });
 
-                AxisX.Add(new Axis() { Title = "", Foreground = Foreground });
+                AxisX.Add(new Axis() { Title = "", Foreground = foreground });
 
 
                 foreach (var item in chartPoints)
@@ -212,21 +212,21 @@ namespace QUADANIX.iGaugeTool
 				foreach (var item in chartPoints)
                                   {
 
-                    DataTool DataToolItem = new DataTool(driver, item.TagName);
+                    DataTool dataTool = new DataTool(driver, item.TagName);
                     // A single entry that is not a tag stops the loop, so entries after it never
                     // get a change handler.
-                    if (!DataToolItem.IsTag) return;                    
-                       DataToolItem.Tag.TagValueChanged += (sender, e) => this.SynchronizedInvokeAction(() => 
+                    if (!dataTool.IsTag) return;                    
+                       dataTool.Tag.TagValueChanged += (sender, e) => this.SynchronizedInvokeAction(() => 
                        {
                           foreach (var point in chartPoints)
                               {
-                                  if (DataToolItem.Tag == new DataTool(driver, point.TagName).Tag)
+                                  if (dataTool.Tag == new DataTool(driver, point.TagName).Tag)
                                   {
                                       // The column is chosen by indexTag, the entry's place
                                       // among the kept entries.
                                       var series = Series[item.indexTag];
                                       // A value that does not parse leaves the column as it is.
-                                      if (double.TryParse(DataToolItem.Value, out double value))
+                                      if (double.TryParse(dataTool.Value, out double value))
                                           series.Values = new ChartValues<double> {value };
                                   }
                              }

@@ -215,8 +215,8 @@ namespace QUADANIX.iGaugeTool
 
                 this.SynchronizedInvokeAction(() =>
                 {
-                    System.Windows.Media.Brush Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(FontLabelColor.A, FontLabelColor.R, FontLabelColor.G, FontLabelColor.B));
-                    this.Base.Foreground = Foreground;
+                    System.Windows.Media.Brush foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(FontLabelColor.A, FontLabelColor.R, FontLabelColor.G, FontLabelColor.B));
+                    this.Base.Foreground = foreground;
                 });
 
             // The tag lookup runs on the calling thread; only the UI updates are marshalled.

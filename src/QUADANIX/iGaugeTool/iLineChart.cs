@@ -191,14 +191,14 @@ namespace QUADANIX.iGaugeTool
                // lines at once.
                foreach (var item in chartPoints)
                {
-									DataTool DataToolItem = new DataTool(driver, item.TagName);
-									if (!DataToolItem.IsTag) return;
-									DataToolItem.Tag.TagValueChanged += (sender, e) => this.SynchronizedInvokeAction(() =>
+									DataTool dataTool = new DataTool(driver, item.TagName);
+									if (!dataTool.IsTag) return;
+									dataTool.Tag.TagValueChanged += (sender, e) => this.SynchronizedInvokeAction(() =>
 									{
 										foreach (var point in chartPoints)
 										{
-											DataTool DataToolItemTmp = new DataTool(driver, point.TagName);
-											if (double.TryParse(DataToolItemTmp.Value, out ExacValue))
+											DataTool pointDataTool = new DataTool(driver, point.TagName);
+											if (double.TryParse(pointDataTool.Value, out ExacValue))
 											{
 												(point.AllValue).Add(ExacValue);
 												point.AllLabel.Add(DateTime.Now.ToString("dd MM yyyy hh:mm:ss"));
